@@ -17,8 +17,8 @@ namespace vallelix
             try
             {                
                 string libraryPath = Path.GetDirectoryName(Application.ExecutablePath) + @"\7z.dll";
-                // On a 64-bit system the 64-bit library next to the executable is used instead.
-                if (Environment.Is64BitOperatingSystem)
+                // In a 64-bit process the 64-bit library next to the executable is used instead.
+                if (Environment.Is64BitProcess)
                     libraryPath = Path.GetDirectoryName(Application.ExecutablePath) + @"\7z64.dll";
 
                 SevenZipCompressor.SetLibraryPath(libraryPath);
