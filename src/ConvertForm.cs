@@ -157,7 +157,7 @@ namespace vallelix
             {
                 // Extraction adds each percent delta to the current value. This needs the bar to
                 // start at 0, which the convert handler sets, so a full extraction ends near 100.
-                progressBar.Increment((int)e.PercentDelta);
+                progressBar.Increment(e.PercentDelta);
                 progressBar.Refresh();
             }
             catch
